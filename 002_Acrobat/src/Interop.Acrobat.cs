@@ -161,12 +161,6 @@ namespace Acrobat
     }
     
     [ComImportAttribute()]
-    [GuidAttribute("72498821-3203-101B-B02E-04021C009402")]
-    [CoClassAttribute(typeof(AcroAVDocClass))]
-    public interface CAcroAVDoc : AcroAVDoc {
-    }
-    
-    [ComImportAttribute()]
     [GuidAttribute("4F6A76C0-1CA6-11D0-85AD-444553540000")]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
@@ -228,12 +222,6 @@ namespace Acrobat
         [DispIdAttribute(16)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object GetAperture();
-    }
-    
-    [ComImportAttribute()]
-    [GuidAttribute("E0E2408B-F751-4C49-8543-A11266600EB6")]
-    [CoClassAttribute(typeof(AcroAVPageViewClass))]
-    public interface CAcroAVPageView : AcroAVPageView {
     }
     
     [ComImportAttribute()]

@@ -1,6 +1,4 @@
 using CalreTix.lib;
-using CalreTix.lib.DAO;
-using CalreTix.lib.weighing;
 using lib;
 using System;
 using System.Collections.Generic;

@@ -244,10 +244,7 @@ namespace CalreTix
                                 control_no = data.Substring(85, 7).Trim(); 
                                 seq_itm = data.Substring(85, 7).Trim(); //control_no
 
-                                // Substring(119, 4) is four characters long, so it can never equal
-                                // the three-letter "PPP" and this override of control_no is never
-                                // taken.
-                                string ccc = data.Substring(119, 4);
+                                string ccc = data.Substring(119, 3);
                                 if (ccc.Equals("PPP"))
                                 {
                                     control_no = data.Substring(134, 4).Trim();

@@ -221,7 +221,7 @@ namespace CalreTix
                             // if exactly one was visible before. If both were visible, both become
                             // hidden.
                             axPackingMethod.Visible = !axPackingMethod.Visible;
-                            axGalvabexCard.Visible = !axGalvabexCard.Visible;
+                            axMeijiCard.Visible = !axMeijiCard.Visible;
 
                             initial_display(MODE.INNER_PACKING);
                             break;
