@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Tests
@@ -22,11 +23,19 @@ namespace Tests
             return int.Parse(Regex.Match(station.Text("lblInfo"), @"(\d) : " + CheckPoint).Groups[1].Value);
         }
 
-        private static void OpenInnerPacking(Station station)
+        /// <summary>
+        /// Logs in and receives the first sample tag, whose documents are then loaded.
+        /// </summary>
+        private static void ReceiveTag(Station station)
         {
             station.Login();
             station.Key(1);
             station.Receive(Scans.TagA);
+        }
+
+        private static void OpenInnerPacking(Station station)
+        {
+            ReceiveTag(station);
             station.Key(2);
             station.Key(Choice(station));
             Assert.Equal("MEIJI CARD AND INNER METHOD", station.Text("lblTitle"));
@@ -123,9 +132,7 @@ namespace Tests
         {
             using (Station station = new Station())
             {
-                station.Login();
-                station.Key(1);
-                station.Receive(Scans.TagA);
+                ReceiveTag(station);
                 station.Key(1);
                 station.WaitForDialog("PRINT CONTENTS LABEL 3/3");
                 Assert.Equal(1, station.Count("LPC job of 3 label(s): OK"));
@@ -144,9 +151,7 @@ namespace Tests
         {
             using (Station station = new Station(printer: false))
             {
-                station.Login();
-                station.Key(1);
-                station.Receive(Scans.TagA);
+                ReceiveTag(station);
                 station.Key(1);
                 Assert.Contains("PRINT CONTENTS LABEL 0/3", station.Dialog());
             }
@@ -157,9 +162,7 @@ namespace Tests
         {
             using (Station station = new Station())
             {
-                station.Login();
-                station.Key(1);
-                station.Receive(Scans.TagA);
+                ReceiveTag(station);
                 station.Key(2);
                 Assert.Equal("Q-POINT CHECK", station.Text("lblTitle"));
                 Assert.Equal(4, Regex.Matches(station.Text("lblInfo"), @"\n\d : ").Count);
@@ -210,9 +213,7 @@ namespace Tests
         {
             using (Station station = new Station())
             {
-                station.Login();
-                station.Key(1);
-                station.Receive(Scans.TagA);
+                ReceiveTag(station);
                 station.Key(3);
                 station.Key(5);
                 station.Key(1);
@@ -272,16 +273,42 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Runs what is posted to it at once and keeps what escapes, such as an async void
+        /// handler's exception.
+        /// </summary>
+        private sealed class Inline : SynchronizationContext
+        {
+            public Exception Escaped;
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                try
+                {
+                    d(state);
+                }
+                catch (Exception e)
+                {
+                    Escaped = e;
+                }
+            }
+        }
+
         [Fact]
         public void MessagesWithoutExtOrNotJsonArePassedOver()
         {
             using (Station station = new Station())
             {
                 MethodInfo receive = station.Form.GetType().GetMethod("WebSocketClient_OnReceive", BindingFlags.NonPublic | BindingFlags.Instance);
+                SynchronizationContext pumped = SynchronizationContext.Current;
+                Inline inline = new Inline();
+                SynchronizationContext.SetSynchronizationContext(inline);
                 foreach (string message in new[] { "{\"cmd\":\"EVENT_LOG_ACK\"}", "not json", "{\"cmd\":\"REGISTER_FAILED\",\"ext\":{\"error\":\"unknown\"}}" })
                 {
                     receive.Invoke(station.Form, new object[] { message });
                 }
+                SynchronizationContext.SetSynchronizationContext(pumped);
+                Assert.Null(inline.Escaped);
                 Assert.Contains("THERE IS NO USER INFORMATION", station.Dialog());
             }
         }
