@@ -38,11 +38,11 @@ namespace lib
             }
         }
 
-        public string Read(string Key, string Section = null)
+        public string Read(string key, string section = null)
         {
-            Dictionary<string, string> section;
+            Dictionary<string, string> keys;
             string value;
-            return sections.TryGetValue(Section ?? EXE, out section) && section.TryGetValue(Key, out value) ? value : "";
+            return sections.TryGetValue(section ?? EXE, out keys) && keys.TryGetValue(key, out value) ? value : "";
         }
     }
 }
