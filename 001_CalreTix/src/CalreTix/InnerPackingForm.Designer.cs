@@ -199,6 +199,7 @@ namespace CalreTix
             this.lblDialogInfo.Location = new Point(200, 240);
             this.lblDialogInfo.Name = "lblDialogInfo";
             this.lblDialogInfo.Padding = new Padding(20);
+            this.lblDialogInfo.UseMnemonic = false;
             this.lblDialogInfo.Visible = false;
             // 
             // InnerPackingForm

@@ -27,7 +27,8 @@ namespace CalreTix
 
         /// <summary>
         /// Starts the station: the keypad's keys 1 to 5 reach doKeypadCommand, and the scanner,
-        /// which types like a keyboard, hands each line it ends with Enter to doSerialCommand.
+        /// which types like a keyboard, hands each line it ends with Enter to doSerialCommand;
+        /// its spaces are taken in KeyDown, before a label's mnemonic can take them.
         /// </summary>
         [STAThread]
         static void Main()
@@ -53,6 +54,11 @@ namespace CalreTix
                     string line = scan.ToString();
                     scan.Clear();
                     form.doSerialCommand(line);
+                }
+                else if (e.KeyCode == Keys.Space)
+                {
+                    e.SuppressKeyPress = true;
+                    scan.Append(' ');
                 }
             };
             form.KeyPress += (sender, e) =>
