@@ -130,7 +130,8 @@ namespace Tests
         [Fact]
         public void PrintContentsLabels()
         {
-            using (Station station = new Station())
+            // Label 13 is planned twice; it is one row, sent once, and counts as one label.
+            using (Station station = new Station(data: text => Regex.Replace(text, "(\"id\": \"13\"[^}]*\"action_plan_qty\": )\"1\"", "$1\"2\"")))
             {
                 ReceiveTag(station);
                 station.Key(1);
@@ -202,9 +203,23 @@ namespace Tests
                 station.WaitForDialog("BAG QUANTITY DIFFERS FROM THE SCHEDULE");
                 station.Scan(Scans.Leader);
 
-                station.Scan(Scans.LabelA2);
+                // The label's text holds inch marks, which reach the server as they are.
+                station.Scan(Scans.LabelA2.Replace("INNER PACKING LABEL", "BAG 10\" X 12\" LABEL"));
                 station.WaitForDialog("PACKING IS FINISHED");
                 station.WaitFor(() => station.Count("SCHEDULE 2: INNER_PACKING WORKING, inner_act_qty 10") == 1, "the server to count case 2");
+            }
+
+            // Case 1 plans 15 in bags of 10: with one bag of it and case 2 packed, 5 are short.
+            using (Station station = new Station(data: text => text.Replace("\"inner_plan_qty\": \"20\"", "\"inner_plan_qty\": \"15\"")))
+            {
+                OpenInnerPacking(station);
+                station.Scan(Scans.LabelA1);
+                station.WaitFor(() => station.Text("lblInfo").Contains("CASE  1  :\n1  /  1 Contents"), "case 1 to count one bag");
+                station.Scan(Scans.LabelA2);
+                station.WaitFor(() => station.Text("lblInfo").Contains("CASE  2  :\n1  /  1 Contents"), "case 2 to count one bag");
+                Assert.Equal("", station.Dialog());
+                station.Scan(Scans.LabelA1Bag2);
+                station.WaitForDialog("PACKING IS FINISHED");
             }
         }
 
@@ -294,16 +309,22 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// So is a reply that its handler fails on, such as a schedule of zero per bag.
+        /// </summary>
         [Fact]
         public void MessagesWithoutExtOrNotJsonArePassedOver()
         {
             using (Station station = new Station())
             {
+                station.Login();
                 MethodInfo receive = station.Form.GetType().GetMethod("WebSocketClient_OnReceive", BindingFlags.NonPublic | BindingFlags.Instance);
                 SynchronizationContext pumped = SynchronizationContext.Current;
                 Inline inline = new Inline();
                 SynchronizationContext.SetSynchronizationContext(inline);
-                foreach (string message in new[] { "{\"cmd\":\"EVENT_LOG_ACK\"}", "not json", "{\"cmd\":\"REGISTER_FAILED\",\"ext\":{\"error\":\"unknown\"}}" })
+                foreach (string message in new[] { "{\"cmd\":\"EVENT_LOG_ACK\"}", "not json",
+                    "{\"cmd\":\"EVENT_LOG_ACK\",\"ext\":{\"event\":\"PC_INNER_PACKING_SCAN_STEP1_SUCCESS\",\"event_det\":[{\"bag_qty_in_packing\":\"0\",\"inner_plan_qty\":\"10\",\"inner_act_qty\":\"0\"}]}}",
+                    "{\"cmd\":\"REGISTER_FAILED\",\"ext\":{\"error\":\"unknown\"}}" })
                 {
                     receive.Invoke(station.Form, new object[] { message });
                 }

@@ -26,13 +26,15 @@ namespace Tests
         public const string TagB = "67890-DEF -Y-02 (K3-4)       INNER PACKING TAG             R-81       PC-0002        C002   LOT-2026-12                PPPCONTROL NO: 7777TAGND";
         public const string TagC = "24680-GHI -Z-03 (K5-6)       INNER PACKING TAG             B-12       PC-0003        C003   LOT-2026-12                   CONTROL NO:     TAGND";
         public const string LabelA1 = "PC-0001     CONTENTS           MTOC-12345ABCK12                      12345ABC K12   IT001INNER PACKING LABEL           NH-1       C001                  00001000002000000000000010001SERIAL                          001END-OF-CONTENTS-LABEL-2026";
+        public const string LabelA1Bag2 = "PC-0001     CONTENTS           MTOC-12345ABCK12                      12345ABC K12   IT001INNER PACKING LABEL           NH-1       C001                  00001000002000000000000010002SERIAL                          002END-OF-CONTENTS-LABEL-2026";
         public const string LabelA2 = "PC-0001     CONTENTS           MTOC-12345ABCK12                      12345ABC K12   IT001INNER PACKING LABEL           NH-1       C001                  00002000001000000000000010003SERIAL                          003END-OF-CONTENTS-LABEL-2026";
         public const string LabelA2BagDiffers = "PC-0001     CONTENTS           MTOC-12345ABCK12                      12345ABC K12   IT001INNER PACKING LABEL           NH-1       C001                  00002000001000000000000005004SERIAL                          004END-OF-CONTENTS-LABEL-2026";
     }
 
     /// <summary>
-    /// One station for one test: a fresh stubs/server on free ports of this machine, an ini that
-    /// points at it, and forms made as Program makes them, shown and pumped on this thread.
+    /// One station for one test: a fresh stubs/server on free ports of this machine, serving its
+    /// data.json as data edits it, an ini that points at it, and forms made as Program makes them,
+    /// shown and pumped on this thread.
     /// </summary>
     public sealed class Station : IDisposable
     {
@@ -45,17 +47,19 @@ namespace Tests
         private readonly Process server;
         private readonly IniFile ini;
 
-        public Station(bool printer = true)
+        public Station(bool printer = true, Func<string, string> data = null)
         {
             int http = FreePort(), lpc = FreePort();
             string dll = Directory.GetFiles(Path.Combine(Root, "stubs", "server", "bin"), "LineServer.dll", SearchOption.AllDirectories).OrderBy(File.GetLastWriteTimeUtc).Last();
-            server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --http {http} --lpc {lpc}") { UseShellExecute = false, RedirectStandardOutput = true });
+            string json = Path.Combine(Dir, "data.json");
+            Directory.CreateDirectory(Dir);
+            File.WriteAllText(json, (data ?? (text => text))(File.ReadAllText(Path.Combine(Path.GetDirectoryName(dll), "data.json"))));
+            server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --http {http} --lpc {lpc} --data \"{json}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             server.OutputDataReceived += (sender, e) => { lock (log) { if (e.Data != null) log.Add(e.Data); } };
             server.BeginOutputReadLine();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             WaitFor(() => Count("listening") > 0, "the server to listen");
 
-            Directory.CreateDirectory(Dir);
             string path = Path.Combine(Dir, "CalreTix.ini");
             File.WriteAllText(path, $@"[CalreTix]
 URL=ws://127.0.0.1:{http}/

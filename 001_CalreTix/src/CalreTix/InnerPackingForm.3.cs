@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.WebSockets;
+using System.Threading.Tasks;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using CalreTix.lib;
@@ -13,10 +14,10 @@ namespace CalreTix
     public partial class InnerPackingForm : Form
     {
         /// <summary>
-        /// Runs on the UI thread as an async void handler; an exception thrown after an await is
-        /// not returned to any caller, and replies are handled in whatever order they arrive.
+        /// Runs on the UI thread and is awaited by the receive handler, so an exception it throws
+        /// reaches that handler's catch; replies are handled in whatever order they arrive.
         /// </summary>
-        private async void ProcessEventLogAck(dynamic json)
+        private async Task ProcessEventLogAck(dynamic json)
         {
             // Replies that carry no ext block have no event name, so they are ignored.
             if (json.ext == null)
@@ -115,10 +116,10 @@ namespace CalreTix
                         // GET TOTAL PRINT COUNT
                         foreach (var print_sch in print_det)
                         {
-                            total_print += int.Parse(print_sch.action_plan_qty);
-                            // A print row counts as one printed label when its actual quantity is
-                            // not "0", whatever its plan quantity is. This means isPrinted can
-                            // stay false even when every row has printed.
+                            // A print row counts as one label, to print when its plan quantity
+                            // is not "0" and printed when its actual quantity is not "0", as
+                            // SendPayload sends each row once.
+                            total_print += print_sch.action_plan_qty != "0" ? 1 : 0;
                             act_print += print_sch.action_act_qty != "0" ? 1 : 0;
                         }
                         isPrinted = total_print == act_print;
@@ -181,9 +182,8 @@ namespace CalreTix
                         act_pack++;
 
                         initial_display(MODE.INNER_PACKING);
-                        // Completion is judged by bag count here, whereas STEP1 judges it by
-                        // quantity.
-                        if (act_pack >= plan_pack)
+                        // Completion is judged by quantity, as in STEP1.
+                        if (act_qty >= plan_qty)
                         {
                             showInfo("PACKING IS FINISHED\nPRESS 1 TO FINISH THIS WORK.", MODE.INNER_PACKING_FINISHED);
                             return;

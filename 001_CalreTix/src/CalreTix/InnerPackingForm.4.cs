@@ -13,7 +13,7 @@ namespace CalreTix
         /// Handles one server message; the "cmd" field picks the step of the sign-in and sign-out
         /// exchange, and unknown commands are ignored.
         /// </summary>
-        private void WebSocketClient_OnReceive(string content)
+        private async void WebSocketClient_OnReceive(string content)
         {
             try
             {
@@ -89,7 +89,7 @@ namespace CalreTix
                         break;
 
                     case "EVENT_LOG_ACK":
-                        ProcessEventLogAck(json_object);
+                        await ProcessEventLogAck(json_object);
                         break;
                 }
             }

@@ -102,9 +102,7 @@ namespace CalreTix.lib
                 {
                     message.Add("ext", ext);
                 }
-                // Every backslash is removed from the serialized text, including the escapes
-                // inside string values.
-                serializeObject = JsonConvert.SerializeObject(message).Replace("\\", "");
+                serializeObject = JsonConvert.SerializeObject(message);
             }
             catch (Exception e)
             {
