@@ -190,9 +190,7 @@ namespace CalreTix
                                 dict.Add("status", WsProtocol.STATUS.WORKING.ToString());
                                 dict.Add("stage", STAGE);
 
-                                string payload = WsProtocol.encapsulation(WsProtocol.COMMAND.EVENT_LOG_REQUEST, dict);
-
-                                webSocketClient.Send(payload);
+                                webSocketClient.Send(WsProtocol.encapsulation(WsProtocol.COMMAND.EVENT_LOG_REQUEST, dict));
                             }
                             else
                             {

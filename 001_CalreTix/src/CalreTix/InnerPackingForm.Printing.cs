@@ -21,21 +21,20 @@ namespace CalreTix
             // Reset per job so the receive handler credits only labels from this payload, one per
             // print_det entry.
             print_count = 0;
-            foreach (var idx in print_det) {
-                string type = idx.lbl_sub_dist == "HVN" ? "-HVN" : "";
+            foreach (var print_sch in print_det) {
+                string type = print_sch.lbl_sub_dist == "HVN" ? "-HVN" : "";
                 // Each label is a PST header line with the LPC preset, suffixed "-HVN" for that
                 // sub-distribution, followed by its own payload line.
-                payload = String.Format("{0}PST {1}{2}\n{3}\n", payload, ini.Read("PRESET", "LPC"), type, idx.payload);
+                payload = String.Format("{0}PST {1}{2}\n{3}\n", payload, ini.Read("PRESET", "LPC"), type, print_sch.payload);
                 print_count++;
             }
             AsyncSocketClient ascli = new AsyncSocketClient();
             ascli.OnReceive += new AsyncSocketClient.Receive(SocketClient_OnReceive);
             try
             {
-                string foot_size = "\n\n\n";
                 // Trailing blank lines are appended after the last label; an empty print_det still
                 // sends only these.
-                ascli.Connect(ini.Read("HOST", "LPC"), int.Parse(ini.Read("PORT", "LPC")), payload + foot_size);
+                ascli.Connect(ini.Read("HOST", "LPC"), int.Parse(ini.Read("PORT", "LPC")), payload + "\n\n\n");
             }
             catch
             {
@@ -57,9 +56,9 @@ namespace CalreTix
                 act_print += print_count;
                 initial_display(MODE.TAG_RECEIVE_MENU_INFO1);
                 List<string> print_det_ids = new List<string>();
-                foreach (var idx in print_det)
+                foreach (var print_sch in print_det)
                 {
-                    print_det_ids.Add(idx.id);
+                    print_det_ids.Add(print_sch.id);
                 }
 
                 Dictionary<string, dynamic> payload_add = new Dictionary<string, dynamic>(logged_ext);

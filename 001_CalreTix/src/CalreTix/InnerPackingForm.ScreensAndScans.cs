@@ -115,8 +115,7 @@ namespace CalreTix
                         // bound is exclusive). Inserting it at correct_choice - 1 among the three
                         // dummies leaves exactly four items, and correct_choice is the key the
                         // operator must press.
-                        var rand = new Random();
-                        correct_choice = rand.Next(1, 5);
+                        correct_choice = new Random().Next(1, 5);
 
                         List<string> items = new List<string>();
                         items.Add(checkpoint_det.dummy1);
@@ -244,8 +243,7 @@ namespace CalreTix
                                 control_no = data.Substring(85, 7).Trim(); 
                                 seq_itm = data.Substring(85, 7).Trim(); //control_no
 
-                                string ccc = data.Substring(119, 3);
-                                if (ccc.Equals("PPP"))
+                                if (data.Substring(119, 3).Equals("PPP"))
                                 {
                                     control_no = data.Substring(134, 4).Trim();
                                 }
@@ -375,7 +373,7 @@ namespace CalreTix
                         Dictionary<string, object> doc = extractContentsLable(data);
 
                         Dictionary<string, object> event_ext = new Dictionary<string, object>(logged_ext);
-                        event_ext = (Dictionary<string, object>)global::lib.Utils.Merge(doc, event_ext);
+                        event_ext = global::lib.Utils.Merge(doc, event_ext);
                         event_ext.Add("event", WsProtocol.EVENT.PC_INNER_PACKING_SCAN_STEP2.ToString());
                         event_ext.Add("event_det", data);
 

@@ -126,7 +126,7 @@ namespace CalreTix
         private InnerPackingForm()
         {
         }
-        public InnerPackingForm(string url, Dictionary<Keys, NUMPAD_COMMAND> keys, IniFile ini, string v_)
+        public InnerPackingForm(string url, Dictionary<Keys, NUMPAD_COMMAND> keys, IniFile ini, string version)
         {
             InitializeComponent();
             this.url = url;
@@ -135,7 +135,7 @@ namespace CalreTix
             mode = MODE.LOGIN;
             step = 1;
             initial_display(mode);
-            lblVersion.Text = v_;
+            lblVersion.Text = version;
         }
         public void InnerPackingForm_OnClosed()
         {
